@@ -12,7 +12,7 @@ namespace Entity.AI.SteeringScriptObject.Steerings
             if (controller.Path != null) {
                 Vector3 targetPos = controller.Path.GetCurrentNode(controller.transform.position);
                 controller.SteeringTargetTmp.position = targetPos;
-                return base.GetSteeringIntention(controller);
+                return GetSteeringIntention(controller, controller.SteeringTargetTmp);
             }
             else {
                 Debug.LogError("Path is null in PathFollow steering");
