@@ -50,9 +50,11 @@ namespace Tests
         public void SeekingShipReachesItsTarget()
         {
             support.SeekTarget = target;
-            ship.currentState = StateOf(ScriptableObject.CreateInstance<Seek>());
+            var seek = ScriptableObject.CreateInstance<Seek>();
+            ship.currentState = StateOf(seek);
 
             Assert.True(ClosestApproach(target, 150) < 0.5f);
+            Assert.True(seek.GetSteeringIntention(ship).RotationSet);
         }
 
         [Fact]

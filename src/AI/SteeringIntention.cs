@@ -26,7 +26,7 @@ namespace Entity.AI
         private Vector3 rotationDirection;
 
         /// <summary>
-        /// Nothing in this class sets RotationSet, so it stays false unless changed elsewhere.
+        /// True once a steering has set RotationDirection.
         /// </summary>
         public bool RotationSet { get; private set; }
 
@@ -43,6 +43,7 @@ namespace Entity.AI
             set
             {
                 rotationDirection = value;
+                RotationSet = true;
             }
         }
 

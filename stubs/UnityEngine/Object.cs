@@ -36,7 +36,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys at once; a game object takes its components and children with it.
+        /// Destroys at once; a game object takes its components and children with it, calling their
+        /// OnDestroy.
         /// </summary>
         public static void Destroy(Object obj)
         {
@@ -48,6 +49,7 @@ namespace UnityEngine
                 foreach (var component in go.components)
                 {
                     component.destroyed = true;
+                    PlayerLoop.Send(component, "OnDestroy");
                 }
                 foreach (var child in go.transform.children.ToList())
                 {

@@ -1,4 +1,3 @@
-using UnityEditor;
 using UnityEngine;
 
 
@@ -81,6 +80,15 @@ namespace Entity.AI.SteeringScriptObject
             // radius 5 at angle 0 gives (5, 0, 0).
             float rnd = Random.value * 2 * Mathf.PI;
             WanderTargetCurrent = new Vector3(wanderRadius * Mathf.Cos(rnd), 0, wanderRadius * Mathf.Sin(rnd));
+        }
+
+        private void OnDestroy()
+        {
+            // The wander target is not parented to the ship, so it goes with this component.
+            if (wanderTarget != null)
+            {
+                Destroy(wanderTarget.gameObject);
+            }
         }
     }
 }
