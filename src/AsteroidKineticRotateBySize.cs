@@ -19,7 +19,7 @@ public class AsteroidKineticRotateBySize : MonoBehaviour
         }
         else
         {
-            mass = base.GetComponent<Rigidbody>().mass;
+            mass = GetComponent<Rigidbody>().mass;
         }
 
         randomSpin = new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), Random.Range(-1f, 1f));

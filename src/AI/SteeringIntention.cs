@@ -1,5 +1,4 @@
 using UnityEngine;
-using Entity.AI;
 
 namespace Entity.AI
 {

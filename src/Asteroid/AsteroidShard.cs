@@ -22,12 +22,12 @@ namespace Entity.Asteroid
             
             // Takes the first FracturedObject found, including inactive children; with none
             // present the index throws and setup stops.
-            var fracture = base.GetComponentsInChildren<FracturedObject>(true)[0];
+            var fracture = GetComponentsInChildren<FracturedObject>(true)[0];
             var go = fracture.gameObject;
 
             for (var i = 0; i < go.transform.childCount; i++)
             {
-                var child = go.transform.GetChild(i).transform.gameObject;
+                var child = go.transform.GetChild(i).gameObject;
                 if (child.GetComponent<FracturedChunk>() != null)
                 {
                     // Only children that are fractured chunks receive a damage component, each
@@ -74,7 +74,7 @@ namespace Entity.Asteroid
                     rb.velocity = preDestructRigidbody.velocity;
                     // The linear velocity vector is also used as angular velocity, so faster
                     // shards make the effect spin faster.
-                    rb.angularVelocity = (preDestructRigidbody.velocity);
+                    rb.angularVelocity = preDestructRigidbody.velocity;
                 }
                 else
                 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Util;
-using Random = System.Random;
 using Events.Direct;
 using Events.Direct.Args;
 

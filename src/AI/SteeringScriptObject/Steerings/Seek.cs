@@ -15,14 +15,14 @@ namespace Entity.AI.SteeringScriptObject.Steerings
             a.steeringType = GetState();
 
             if (target != null) {
-                a.Movement = (target.transform.position - controller.transform.position).normalized;
+                a.Movement = (target.position - controller.transform.position).normalized;
                 a.Throttle = 1f;
                 a.RotationDirection = a.Movement;
 
                 // The exact type check draws the debug line only for Wander, not for other
                 // subclasses.
                 if (this.GetType() == typeof(Wander)) {
-                    Debug.DrawLine(controller.transform.position, target.transform.position, Color.yellow);
+                    Debug.DrawLine(controller.transform.position, target.position, Color.yellow);
                 }
             }
             return a;
