@@ -13,8 +13,8 @@ namespace Entity.AI.SteeringScriptObject.Steerings {
         /// </summary>
         public override SteeringIntention GetSteeringIntention(Agent2Controller controller) {
             var target = controller.Support.ArriveTarget;
-            var a = new SteeringIntention();
-            a.steeringType = GetState();
+            var intention = new SteeringIntention();
+            intention.steeringType = GetState();
             Debug.Log("mm");
             if (target != null)
             {
@@ -24,7 +24,7 @@ namespace Entity.AI.SteeringScriptObject.Steerings {
 
                 if (distance < targetRadius)
                 {
-                    return a; //stop
+                    return intention; //stop
                 }
                 if (distance <= slowRadius)
                 {
@@ -33,15 +33,15 @@ namespace Entity.AI.SteeringScriptObject.Steerings {
                     targetSpeed = controller.Agent.MaxSpeed * distance / slowRadius / controller.Agent.MaxSpeed;
                 }
 
-                a.Throttle = targetSpeed;
+                intention.Throttle = targetSpeed;
 
-                a.Movement = (target.transform.position - controller.transform.position).normalized;
-                a.RotationDirection = (target.transform.position - controller.transform.position).normalized;
+                intention.Movement = direction.normalized;
+                intention.RotationDirection = direction.normalized;
 
-                Debug.Log("arrive steer: " + a);
+                Debug.Log("arrive steer: " + intention);
                 Debug.DrawLine(controller.transform.position, target.position, Color.magenta);
             }
-            return a;
+            return intention;
         }
 
         public override AiSteeringController.AiSteeringType GetState() {

@@ -11,13 +11,13 @@ namespace Entity.AI.SteeringScriptObject.Steerings
 
         //default seeking behaviour, also used by Wander
         protected SteeringIntention GetSteeringIntention(Agent2Controller controller, Transform target) {
-            var a = new SteeringIntention();
-            a.steeringType = GetState();
+            var intention = new SteeringIntention();
+            intention.steeringType = GetState();
 
             if (target != null) {
-                a.Movement = (target.position - controller.transform.position).normalized;
-                a.Throttle = 1f;
-                a.RotationDirection = a.Movement;
+                intention.Movement = (target.position - controller.transform.position).normalized;
+                intention.Throttle = 1f;
+                intention.RotationDirection = intention.Movement;
 
                 // The exact type check draws the debug line only for Wander, not for other
                 // subclasses.
@@ -25,7 +25,7 @@ namespace Entity.AI.SteeringScriptObject.Steerings
                     Debug.DrawLine(controller.transform.position, target.position, Color.yellow);
                 }
             }
-            return a;
+            return intention;
         }
 
         public override AiSteeringController.AiSteeringType GetState() {
