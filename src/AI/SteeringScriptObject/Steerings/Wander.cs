@@ -17,8 +17,7 @@ namespace Entity.AI.SteeringScriptObject.Steerings
             // changes the ship keeps seeking the same world point.
             if (Time.time >= controller.Support.nextWonderChangeTime)
             {
-                float jitter = wanderJitter;
-                Vector3 targetPosIncrement = new Vector3((Random.Range(-1f, 1f) * jitter), 0, (Random.Range(-1f, 1f) * jitter));
+                Vector3 targetPosIncrement = new Vector3(Random.Range(-1f, 1f) * wanderJitter, 0, Random.Range(-1f, 1f) * wanderJitter);
                 targetPos += targetPosIncrement;
                 // Normalizing and rescaling keeps the jittered offset on the wanderRadius circle,
                 // so jitter changes the angle rather than the distance.
@@ -27,10 +26,7 @@ namespace Entity.AI.SteeringScriptObject.Steerings
 
                 // The circle is centred wanderDistance ahead of the ship, so the wander heading
                 // drifts smoothly instead of turning around abruptly.
-                var targetLocal = controller.transform.position + (controller.transform.forward * wanderDistance) + targetPos;
-                var targetWorld = targetLocal;
-
-                target.position = targetWorld;
+                target.position = controller.transform.position + controller.transform.forward * wanderDistance + targetPos;
                 controller.Support.WanderTargetCurrent = targetPos;
 
                 controller.Support.nextWonderChangeTime = Time.time + wanderChangeDirectionTime;
