@@ -114,7 +114,7 @@ public class SimpleAiSteering : MonoBehaviour
         //seek where the player will be
         var predTime = 30;// how far do we look forward?
         var targetVelocityDir = target.gameObject.GetComponent<Rigidbody>().velocity.normalized;
-        var targetFuturePos = target.transform.position + targetVelocityDir * predTime;
+        var targetFuturePos = target.position + targetVelocityDir * predTime;
         var dir = targetFuturePos - transform.position;
         dir.y = 0;
 
