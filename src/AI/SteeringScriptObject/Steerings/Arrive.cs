@@ -36,7 +36,7 @@ namespace Entity.AI.SteeringScriptObject.Steerings {
                 intention.Throttle = targetSpeed;
 
                 intention.Movement = direction.normalized;
-                intention.RotationDirection = direction.normalized;
+                intention.RotationDirection = intention.Movement;
 
                 Debug.Log("arrive steer: " + intention);
                 Debug.DrawLine(controller.transform.position, target.position, Color.magenta);
